@@ -1,0 +1,11 @@
+// Stand-in for Unity's engine (not Unity): where a ray met a collider.
+namespace UnityEngine;
+
+public struct RaycastHit
+{
+	public Vector3 point;
+	public float distance;
+	public Collider collider;
+
+	public Transform transform { get { return collider.transform; } }
+}
