@@ -87,6 +87,11 @@ public class BBObjectAnimation : MonoBehaviour
 	}
 	public void startMoveReverse()
 	{
+		if( isMoving )
+		{
+			return;
+		}
+		
 		if( movements.Count == 0 )
 		{
 			return;

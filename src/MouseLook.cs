@@ -54,6 +54,7 @@ public class MouseLook : MonoBehaviour {
 		if(Input.GetMouseButton(0)) {
 			rotationX += Input.GetAxis("Mouse X") * sensitivityX * mouseSpeed;
 			rotationY += Input.GetAxis("Mouse Y") * sensitivityY * mouseSpeed;
+			rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
 		}
 		
 		xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);

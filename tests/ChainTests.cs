@@ -72,7 +72,8 @@ public class ChainTests {
 		Play.near(Vector3.one, copy.transform.lossyScale);
 		Play.near(chain.transform.position + new Vector3(0, 0, 0.01f), copy.transform.position);
 
-		Play.run("wait 0.5");
+		// A reverse start while the aspect change runs is ignored.
+		Play.run("send molecule0(Clone)(Clone) startMoveReverse", "wait 0.5");
 		Assert.Same(chain.transform, copy.transform.parent);
 		Vector3 scale = copy.transform.lossyScale;
 		Assert.Equal(2, scale.x / scale.y, 3);

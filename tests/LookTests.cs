@@ -18,5 +18,14 @@ public class LookTests {
 		Assert.Equal(45, camera.eulerAngles.y, 1);
 		Assert.Equal(0, camera.eulerAngles.x, 1);
 
+		// Ten moves of 10 pixels up would pitch 150 degrees; the pitch stops at maximumY, 60.
+		Play.run("down 350 240");
+		for(int y = 250; y <= 340; y += 10)
+		{
+			Play.run("down 350 " + y);
+		}
+		Play.run("up", "wait 1");
+		Assert.Equal(300, camera.eulerAngles.x, 1);
+		Assert.Equal(45, camera.eulerAngles.y, 1);
 	}
 }

@@ -11,6 +11,7 @@ public struct Mathf
 	public static float Sqrt(float f) { return MathF.Sqrt(f); }
 	public static float Sin(float f) { return MathF.Sin(f); }
 	public static float Abs(float f) { return Math.Abs(f); }
+	public static float Clamp(float value, float min, float max) { return Math.Clamp(value, min, max); }
 
 	public static float Lerp(float from, float to, float t)
 	{
