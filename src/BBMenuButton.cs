@@ -23,28 +23,28 @@ public class BBMenuButton : BBTouchableObject {
 	{
 		setSelected(false);
 		gameObject.renderer.enabled = true;
-		BBObjectTransformer oxport = (BBObjectTransformer)gameObject.AddComponent(typeof(BBObjectTransformer));
-		oxport.rotationAmount.z = angle;
+		BBObjectTransformer xform = (BBObjectTransformer)gameObject.AddComponent(typeof(BBObjectTransformer));
+		xform.rotationAmount.z = angle;
 		// The target is the camera's current x and y, given as an offset from where the object now
 		// is.
-		oxport.moveAmount.x = renderingCamera.transform.position.x - objectToManipulate.transform.position.x;
-		oxport.moveAmount.y = renderingCamera.transform.position.y - objectToManipulate.transform.position.y;
+		xform.moveAmount.x = renderingCamera.transform.position.x - objectToManipulate.transform.position.x;
+		xform.moveAmount.y = renderingCamera.transform.position.y - objectToManipulate.transform.position.y;
 		autoDestroy = true;
-		addMovement(oxport);
+		addMovement(xform);
 
 		startMove();
 	}
 
 	public void shrink()
 	{
-		BBObjectTransformer oxport = (BBObjectTransformer)gameObject.AddComponent(typeof(BBObjectTransformer));
+		BBObjectTransformer xform = (BBObjectTransformer)gameObject.AddComponent(typeof(BBObjectTransformer));
 		// Undoes the current z rotation and returns to startPosition, shifted by however far the
 		// camera has moved since startup.
-		oxport.rotationAmount.z = -objectToManipulate.transform.eulerAngles.z;
-		oxport.moveAmount.x = renderingCamera.transform.position.x - startCameraPosition.x + startPosition.x - objectToManipulate.transform.position.x;
-		oxport.moveAmount.y = renderingCamera.transform.position.y - startCameraPosition.y + startPosition.y - objectToManipulate.transform.position.y;
+		xform.rotationAmount.z = -objectToManipulate.transform.eulerAngles.z;
+		xform.moveAmount.x = renderingCamera.transform.position.x - startCameraPosition.x + startPosition.x - objectToManipulate.transform.position.x;
+		xform.moveAmount.y = renderingCamera.transform.position.y - startCameraPosition.y + startPosition.y - objectToManipulate.transform.position.y;
 		autoDestroy = true;
-		addMovement(oxport);
+		addMovement(xform);
 		
 		startMove();
 
