@@ -64,11 +64,11 @@ public class BBChain : MonoBehaviour {
 	/// Expects a layer index, as NameToLayer returns, not a bit mask, because it is assigned to
 	/// layer directly.
 	/// </summary>
-	public void recursivelySetLayer(GameObject rootGameObject, int layerMask) {
-		rootGameObject.layer = layerMask;
+	public void recursivelySetLayer(GameObject rootGameObject, int layer) {
+		rootGameObject.layer = layer;
 		foreach (Transform child in rootGameObject.transform) {
-		    child.gameObject.layer = layerMask;
-			recursivelySetLayer(child.gameObject, layerMask);
+		    child.gameObject.layer = layer;
+			recursivelySetLayer(child.gameObject, layer);
 		}
 	}
 	

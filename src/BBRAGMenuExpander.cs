@@ -94,12 +94,12 @@ public class BBRAGMenuExpander : MonoBehaviour
 	/// <summary>
 	/// Sets every descendant's layer but not the root's own.
 	/// </summary>
-	public void recursivelySetLayer(GameObject rootGameObject, int layerMask)
+	public void recursivelySetLayer(GameObject rootGameObject, int layer)
 	{
 		foreach(Transform transform in rootGameObject.transform)
 		{
-			transform.gameObject.layer = layerMask;	
-			recursivelySetLayer(transform.gameObject, layerMask);
+			transform.gameObject.layer = layer;	
+			recursivelySetLayer(transform.gameObject, layer);
 		}
 	}
 }
