@@ -53,10 +53,10 @@ public class BBList : MonoBehaviour {
 	void Start () {
 		
 		print("not workin");
-		StartCoroutine(doThing());
+		StartCoroutine(placeItems());
 	}
 
-	public IEnumerator doThing()
+	public IEnumerator placeItems()
 	{
 		yield return new WaitForSeconds(0.6f);
 		float max = 0;
